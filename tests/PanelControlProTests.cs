@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
@@ -34,6 +35,13 @@ namespace Tests
 		{
 			Bitmap b = Render(p => { p.UseGradient = false; p.BackColor = Color.Gold; });
 			Assert.Equal(Color.Gold.ToArgb(), b.GetPixel(50, 40).ToArgb());
+			// A new colour at runtime asks for a repaint.
+			var shown = new Pro { UseGradient = false };
+			shown.CreateControl();
+			bool invalidated = false;
+			shown.Invalidated += (s, e) => invalidated = true;
+			shown.BackColor = Color.Gold;
+			Assert.True(invalidated);
 		}
 
 		[Fact]
@@ -65,6 +73,8 @@ namespace Tests
 			// A width of 0 still draws a border; None draws none.
 			Assert.Equal(Color.Magenta.ToArgb(), Render(p => { border(p); p.BorderWidth = 0; }).GetPixel(6, 40).ToArgb());
 			Assert.NotEqual(Color.Magenta.ToArgb(), Render(p => { border(p); p.BorderStyle = Pro.BorderStyleEnum.None; }).GetPixel(6, 40).ToArgb());
+			// The designer keeps an offset of 1, which differs from the real default of 2.
+			Assert.True(TypeDescriptor.GetProperties(typeof(Pro))["BorderXOffset"].ShouldSerializeValue(new Pro { BorderXOffset = 1 }));
 		}
 
 		[Fact]

@@ -125,7 +125,7 @@ namespace PanelControlPro
 			
 			lbrush = new LinearGradientBrush(rec, this.xBackcolor1, this.xBackcolor2, this.xBackcolorGradient);
 
-			GraphicsPath path = new GraphicsPath();
+			GraphicsPath path;
 			path = calculatePath();
 
 			if(xBackgroundImage == null){
@@ -136,6 +136,7 @@ namespace PanelControlPro
 					// colour.
 					SolidBrush sbrush = new SolidBrush(this.BackColor);
 					e.Graphics.FillPath(sbrush, path);
+					sbrush.Dispose();
 				}
 			}else{
 				TextureBrush tbrush = new TextureBrush(xBackgroundImage);
@@ -148,6 +149,7 @@ namespace PanelControlPro
 					tbrush.ScaleTransform(Convert.ToSingle(lfaktorX), Convert.ToSingle(lfaktorY));
 				}
 				e.Graphics.FillPath(tbrush, path);
+				tbrush.Dispose();
 			}
 
 			// The border is drawn after the fill so it sits on top. The pen is centred on the
@@ -155,13 +157,15 @@ namespace PanelControlPro
 			switch(xBorderStyle){
 				case BorderStyleEnum.FixedSingle:
 					if(xBorderWidth > 0){
-						e.Graphics.DrawPath(new Pen(xBorderColor, (float)xBorderWidth), path);
+						using(Pen pen = new Pen(xBorderColor, (float)xBorderWidth)) e.Graphics.DrawPath(pen, path);
 					}
 					break;
 				// Even with no border, the fill still follows the rounded path.
 				case BorderStyleEnum.None:
 					break;
 			}
+			lbrush.Dispose();
+			path.Dispose();
 		}
 
 		protected override void OnResize(System.EventArgs e)
@@ -251,10 +255,10 @@ namespace PanelControlPro
 		/// This hides Control.BackColor so the designer edits the solid fill colour and leaves the
 		/// base colour transparent.
 		/// </summary>
-		[Description("Gets or sets the mode of displaying the background."), Category("Appearance"), DefaultValue(typeof(Color),"Window"), Browsable(true)]
+		[Description("Gets or sets the mode of displaying the background."), Category("Appearance"), DefaultValue(typeof(Color),"LightBlue"), Browsable(true)]
 		public new Color BackColor {
 			get { return this.xBackcolor; }
-			set { this.xBackcolor = value; if(this.DesignMode) Invalidate(); }
+			set { this.xBackcolor = value; base.Refresh(); }
 		}
 		[Category("Appearance"), Browsable(true), DefaultValue(typeof(BorderStyleEnum), "FixedSingle"), Description("Gets or sets the style of the border.")]
 		public new BorderStyleEnum BorderStyle {
@@ -277,13 +281,13 @@ namespace PanelControlPro
 			get { return this.xUseGradient; }
 			set { this.xUseGradient = value; base.Refresh(); }
 		}
-		[DefaultValue(typeof(Color), "InactiveCaptionText"), Browsable(true), Category("Appearance"), Description("Gets or sets the background color for the control, the gradient brush starts with.")]
+		[DefaultValue(typeof(Color), "CornflowerBlue"), Browsable(true), Category("Appearance"), Description("Gets or sets the background color for the control, the gradient brush starts with.")]
 		public Color Backcolor1
 		{
 			get { return this.xBackcolor1; }
 			set { this.xBackcolor1 = value; base.Refresh(); }
 		}
-		[DefaultValue(typeof(Color), "InactiveCaption"), Browsable(true), Category("Appearance"), Description("Gets or sets the background color for the control, the gradient brush ends with.")]
+		[DefaultValue(typeof(Color), "Navy"), Browsable(true), Category("Appearance"), Description("Gets or sets the background color for the control, the gradient brush ends with.")]
 		public Color Backcolor2
 		{
 			get { return this.xBackcolor2; }
@@ -294,7 +298,7 @@ namespace PanelControlPro
 			get { return this.xBackcolorGradient; }
 			set { this.xBackcolorGradient = value; base.Refresh(); }
 		}
-		[Description("Gets or sets the border color for the control."), DefaultValue(typeof(Color), "InactiveCaptionText"), Browsable(true), Category("Appearance")]
+		[Description("Gets or sets the border color for the control."), DefaultValue(typeof(Color), "Black"), Browsable(true), Category("Appearance")]
 		public Color BorderColor {
 			get { return this.xBorderColor; }
 			set { this.xBorderColor = value; base.Refresh(); }
@@ -330,7 +334,7 @@ namespace PanelControlPro
 			get { return this.xCornerStyleLowerRight; }
 			set { this.xCornerStyleLowerRight = value; base.Refresh(); }
 		}
-		[Description("Gets or sets the CornerStyle of all corners."), Browsable(true), Category("Appearance"), DefaultValue(typeof(CornerStyleEnum), "Rectangle")]
+		[Description("Gets or sets the CornerStyle of all corners."), Browsable(true), Category("Appearance"), DefaultValue(typeof(CornerStyleAllEnum), "AllRectangle")]
 		public CornerStyleAllEnum CornerStyleAll {
 			get { return this.xCornerStyleAll; }
 			set { this.xCornerStyleAll = value; base.Refresh(); }
@@ -345,12 +349,12 @@ namespace PanelControlPro
 			get { return this.xCornerYRadius; }
 			set { this.xCornerYRadius = value; base.Refresh(); }
 		}
-		[Category("Appearance"), Browsable(true), Description("Gets or sets the x-offset of the border."), DefaultValue(typeof(int), "1")]
+		[Category("Appearance"), Browsable(true), Description("Gets or sets the x-offset of the border."), DefaultValue(typeof(int), "2")]
 		public int BorderXOffset {
 			get { return this.xBorderXOffset; }
 			set { this.xBorderXOffset = value; base.Refresh(); }
 		}
-		[Category("Appearance"), Description("Gets or sets the y-offset of the border."), Browsable(true), DefaultValue(typeof(int), "1")]
+		[Category("Appearance"), Description("Gets or sets the y-offset of the border."), Browsable(true), DefaultValue(typeof(int), "2")]
 		public int BorderYOffset {
 			get { return this.xBorderYOffset; }
 			set { this.xBorderYOffset = value; base.Refresh(); }
