@@ -125,8 +125,7 @@ namespace PanelControlPro
 			
 			lbrush = new LinearGradientBrush(rec, this.xBackcolor1, this.xBackcolor2, this.xBackcolorGradient);
 
-			GraphicsPath path;
-			path = calculatePath();
+			GraphicsPath path = calculatePath();
 
 			if(xBackgroundImage == null){
 				if(xUseGradient){
