@@ -36,7 +36,6 @@ namespace PanelControlPro
 		/// </summary>
 		private int xCornerXRadius = 40;
         private int xCornerYRadius = 40;
-        bool xVisible = true;
 		#endregion
 
 		#region "Style-Enums" 
