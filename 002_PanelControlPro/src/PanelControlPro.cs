@@ -142,8 +142,8 @@ namespace PanelControlPro
 					// Stretches the image so one tile covers the panel, e.g. a 150-pixel-wide
 					// image on a 300-pixel panel gets factor 2. In Original mode the brush tiles
 					// the image at its own size.
-					double lfaktorX = (double)this.Width / (double)xBackgroundImage.Width;
-					double lfaktorY = (double)this.Height / (double)xBackgroundImage.Height;
+					double lfaktorX = (double)this.Width / xBackgroundImage.Width;
+					double lfaktorY = (double)this.Height / xBackgroundImage.Height;
 					tbrush.ScaleTransform(Convert.ToSingle(lfaktorX), Convert.ToSingle(lfaktorY));
 				}
 				e.Graphics.FillPath(tbrush, path);
@@ -155,7 +155,7 @@ namespace PanelControlPro
 			switch(xBorderStyle){
 				case BorderStyleEnum.FixedSingle:
 					if(xBorderWidth > 0){
-						using(Pen pen = new Pen(xBorderColor, (float)xBorderWidth)) e.Graphics.DrawPath(pen, path);
+						using(Pen pen = new Pen(xBorderColor, xBorderWidth)) e.Graphics.DrawPath(pen, path);
 					}
 					break;
 				// Even with no border, the fill still follows the rounded path.
@@ -202,7 +202,7 @@ namespace PanelControlPro
   
 			//  Upper-left border:
 			if(lDrawUpperLeftArc){
-				Rectangle R = new Rectangle(this.xBorderXOffset, this.xBorderYOffset, this.xCornerXRadius, this.xCornerYRadius); lRec = R;
+				lRec = new Rectangle(this.xBorderXOffset, this.xBorderYOffset, this.xCornerXRadius, this.xCornerYRadius);
 				// GDI+ angles run clockwise from the positive x-axis, so 180 with a sweep of 90
 				// traces the upper-left quarter of the ellipse.
 				gPath.AddArc(lRec, 180, 90);
@@ -215,7 +215,7 @@ namespace PanelControlPro
 			if(lDrawUpperRightArc){
 				// The -1 keeps the right edge on the last pixel column. With Width 200, offset 2
 				// and radius 40, the box starts at x = 200 - 40 - 2 - 1 = 157 and ends at 197.
-				Rectangle R = new Rectangle(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.xBorderYOffset, this.xCornerXRadius, this.xCornerYRadius); lRec = R;
+				lRec = new Rectangle(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.xBorderYOffset, this.xCornerXRadius, this.xCornerYRadius);
 				gPath.AddArc(lRec, 270, 90);
 			}else{
 				gPath.AddLine(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.xBorderYOffset, this.Width - this.xBorderXOffset - 1, this.xBorderYOffset);
@@ -224,7 +224,7 @@ namespace PanelControlPro
 
 			//  Lower-right border:
 			if(lDrawLowerRightArc){
-				Rectangle R = new Rectangle(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.Height - this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius); lRec = R;
+				lRec = new Rectangle(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.Height - this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius);
 				gPath.AddArc(lRec, 360, 90);
 			}else{
 				gPath.AddLine(this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - 1,this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - this.xCornerYRadius-1);
@@ -233,7 +233,7 @@ namespace PanelControlPro
 
 			//  Lower-left border:
 			if(lDrawLowerLeftArc){
-				Rectangle R = new Rectangle(this.xBorderXOffset, this.Height -this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius); lRec = R;
+				lRec = new Rectangle(this.xBorderXOffset, this.Height -this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius);
 				gPath.AddArc(lRec, 90, 90);
 			}else{
 				gPath.AddLine(this.xBorderXOffset, this.Height - this.xBorderYOffset-1,this.xBorderXOffset + this.xCornerXRadius, this.Height - this.xBorderYOffset - 1);
