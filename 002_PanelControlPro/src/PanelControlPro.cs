@@ -227,7 +227,7 @@ namespace PanelControlPro
 				lRec = new Rectangle(this.Width - this.xCornerXRadius - this.xBorderXOffset - 1, this.Height - this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius);
 				gPath.AddArc(lRec, 360, 90);
 			}else{
-				gPath.AddLine(this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - 1,this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - this.xCornerYRadius-1);
+				gPath.AddLine(this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - this.xCornerYRadius-1,this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - 1);
 				gPath.AddLine(this.Width - this.xBorderXOffset - 1, this.Height - this.xBorderYOffset - 1,this.Width - this.xBorderXOffset - this.xCornerXRadius -1, this.Height - this.xBorderYOffset - 1);
 			}
 
@@ -236,7 +236,7 @@ namespace PanelControlPro
 				lRec = new Rectangle(this.xBorderXOffset, this.Height -this.xCornerYRadius - this.xBorderYOffset - 1, this.xCornerXRadius, this.xCornerYRadius);
 				gPath.AddArc(lRec, 90, 90);
 			}else{
-				gPath.AddLine(this.xBorderXOffset, this.Height - this.xBorderYOffset-1,this.xBorderXOffset + this.xCornerXRadius, this.Height - this.xBorderYOffset - 1);
+				gPath.AddLine(this.xBorderXOffset + this.xCornerXRadius, this.Height - this.xBorderYOffset - 1,this.xBorderXOffset, this.Height - this.xBorderYOffset-1);
 				gPath.AddLine(this.xBorderXOffset, this.Height - this.xBorderYOffset-1, this.xBorderXOffset,this.Height - this.xBorderYOffset - this.xCornerYRadius-1);
 			}
 			
